@@ -28,8 +28,7 @@ public class FadeTexture : MonoBehaviour {
 	}
 	public virtual  void  Update (){
 		Fade();
-		// Fade and FadeMyd both subtract deltaTime from the same timeLeft, so the timer runs down
-		// twice as fast as fadeDuration suggests.
+		// Fade reads timeLeft; FadeMyd alone counts it down.
 		FadeMyd();
 		
 			// Reaching slide 7 loads the next scene before the texture below is set, so the slides
@@ -90,8 +89,6 @@ public class FadeTexture : MonoBehaviour {
 		//set up direction
 		if (direction){
 			if(((GUITexture)GetComponent(typeof(GUITexture))).color.a  < 0.5f){
-				//update timer
-				timeLeft -= Time.deltaTime;
 				alpha = timeLeft / fadeDuration;
 				// As alpha falls from 1 to 0, the texture alpha rises from 0 to 0.5; with alpha at
 				// 0.5 it is 0.25.
@@ -106,8 +103,6 @@ public class FadeTexture : MonoBehaviour {
 		}else{
 			//transparent
 			if(((GUITexture)GetComponent(typeof(GUITexture))).color.a > 0){
-				//update timer
-				timeLeft -= Time.deltaTime;
 				alpha = timeLeft / fadeDuration;
 				// Here the texture alpha goes from 0.5 down to 0 as the timer runs out.
 				float b = alpha/2;
