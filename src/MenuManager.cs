@@ -45,11 +45,11 @@ public class MenuManager : MonoBehaviour {
 	}
 	public virtual  void  Save (){
 		
-		// The values are written before FirstPlay becomes 1, so the first save still stores 0.
+		// FirstPlay becomes 1 before the values are written, so the first save counts.
+		FirstPlay = 1;
 		PlayerPrefs.SetInt("FirstPlay", FirstPlay);
 		PlayerPrefs.SetInt("Hud", Hud);
 		PlayerPrefs.SetFloat("Volume", Volume);
-		FirstPlay = 1;
 		Volume = VolumeSlider.value;
 	}
 	public virtual  void  Load (){
