@@ -12,6 +12,7 @@ public static class Program {
 
 	public static void Main(){
 		Begin();
+		Console.WriteLine(State());
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
 			Console.WriteLine(Command(line));
