@@ -25,11 +25,15 @@ public class JobTests {
 		Assert.StartsWith("Menu", Program.Command("wait 5.3"));
 	}
 
+	static void PlayToGame(){
+		Program.Command("buttonManager.PlayManager");
+		Assert.StartsWith("SceneWithUI", Program.Command("wait 3.2"));
+	}
+
 	static void ToGame(){
 		Input.acceleration = Vector3.zero;
 		ToMenu();
-		Program.Command("buttonManager.PlayManager");
-		Assert.StartsWith("SceneWithUI", Program.Command("wait 3.2"));
+		PlayToGame();
 	}
 
 	[Fact]
@@ -91,8 +95,7 @@ public class JobTests {
 		Time.timeScale = 0;
 		Program.Command("MenuManager.XManager");
 		Assert.Equal(1, Time.timeScale);
-		Program.Command("buttonManager.PlayManager");
-		Assert.StartsWith("SceneWithUI", Program.Command("wait 3.2"));
+		PlayToGame();
 		Assert.Equal((false, 0.3f), (Shown("HUD"), AudioListener.volume));
 		ToMenu();
 		Assert.Equal(0.3f, MenuSlider());
@@ -108,8 +111,7 @@ public class JobTests {
 		Program.Command("key Escape");
 		Assert.Equal((false, 1f), (Shown("ElsewherePanel"), Time.timeScale));
 		AudioListener.volume = 0.5f;
-		Program.Command("buttonManager.PlayManager");
-		Program.Command("wait 3.2");
+		PlayToGame();
 		Assert.Equal((true, 1f), (Shown("HUD"), AudioListener.volume));
 		Program.Command("key Escape");
 		Assert.Equal((true, 0f), (Shown("SettingPanel"), Time.timeScale));
