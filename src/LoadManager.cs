@@ -51,7 +51,9 @@ public class LoadManager : MonoBehaviour {
 		AudioListener.volume = Volume;
 	}
 	public virtual  void  Save (){
-		FirstPlay = PlayerPrefs.GetInt("FirstPlay");
+		PlayerPrefs.SetInt("FirstPlay", FirstPlay);
+		PlayerPrefs.SetInt("Hud", Hud);
+		PlayerPrefs.SetFloat("Volume", Volume);
 	}
 	public virtual  void  Load (){
 		Hud = PlayerPrefs.GetInt("Hud");

@@ -117,6 +117,8 @@ public class JobTests {
 		Assert.Equal((true, 0f), (Shown("SettingPanel"), Time.timeScale));
 		Program.Command("key Escape");
 		Assert.Equal((false, 1f), (Shown("SettingPanel"), Time.timeScale));
+		Assert.Equal((1, 1, 1f), (PlayerPrefs.GetInt("FirstPlay"), PlayerPrefs.GetInt("Hud"), PlayerPrefs.GetFloat("Volume")));
+		Assert.Equal((true, 1f), (Shown("HUD"), AudioListener.volume));
 	}
 
 	[Fact]
