@@ -14,8 +14,6 @@ public class LoadManager : MonoBehaviour {
 		Load();
 	}
 	public virtual void  Update (){
-		var SettingActive = true;
-		
 		// Settings are read back from PlayerPrefs every frame, so any change made in memory lasts
 		// only until the next frame.
 		Load();
@@ -28,8 +26,8 @@ public class LoadManager : MonoBehaviour {
 		
 		// Escape toggles the settings panel only in "SceneWithUI", pausing the game while the
 		// panel is open.
-		if (Application.loadedLevelName == ("SceneWithUI") && Input.GetKeyDown (KeyCode.Escape)){
-			if(SettingObject.active == (SettingActive)){
+		if (Application.loadedLevelName == "SceneWithUI" && Input.GetKeyDown (KeyCode.Escape)){
+			if(SettingObject.active){
 				SettingObject.active = false;
 				Time.timeScale = 1;
 			}

@@ -59,9 +59,8 @@ public class MenuManager : MonoBehaviour {
 		VolumeSlider.value = Volume;
 	}
 	public virtual  void  Update (){
-		var SettingActive = true;
 		// The volume follows the slider only while the slider is visible.
-		if (VolumeSlider.gameObject.active == (SettingActive))
+		if (VolumeSlider.gameObject.active)
 			Setting = true;
 		else
 			Setting = false;
