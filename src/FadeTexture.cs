@@ -23,8 +23,8 @@ public class FadeTexture : MonoBehaviour {
 			// up.
 			Time.timeScale = 1;
 		
-			// A value of -1 keeps the screen from dimming or sleeping while the slides play.
-			Screen.sleepTimeout = -1;
+			// This keeps the screen from dimming or sleeping while the slides play.
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	public virtual  void  Update (){
 		Fade();
