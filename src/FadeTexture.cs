@@ -28,8 +28,8 @@ public class FadeTexture : MonoBehaviour {
 	}
 	public virtual  void  Update (){
 		Fade();
-		// Fade reads timeLeft; FadeMyd alone counts it down.
-		FadeMyd();
+		// Fade reads timeLeft; CountDown alone counts it down.
+		CountDown();
 		
 			// Reaching slide 7 loads the next scene before the texture below is set, so the slides
 			// actually shown are 1 to 6.
@@ -69,7 +69,7 @@ public class FadeTexture : MonoBehaviour {
 		// The timer starts full, so the first alpha is 1.
 		timeLeft = fadeDuration;	
 	}
-	public virtual  void  FadeMyd (){
+	public virtual  void  CountDown (){
 			//update timer
 		timeLeft -= Time.deltaTime;
 		// Alpha falls from 1 to 0 over the timer; with a duration of 0.5 and 0.25 left, alpha is
