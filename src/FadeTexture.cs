@@ -92,10 +92,9 @@ public class FadeTexture : MonoBehaviour {
 				alpha = timeLeft / fadeDuration;
 				// As alpha falls from 1 to 0, the texture alpha rises from 0 to 0.5; with alpha at
 				// 0.5 it is 0.25.
-				float a = 0.5f-alpha/2;
 				//fade to black
 				Color col = ((GUITexture)GetComponent(typeof(GUITexture))).color;
-				col.a = a;
+				col.a = 0.5f-alpha/2;
 				((GUITexture)GetComponent(typeof(GUITexture))).color = col;
 			}else {
 				timeLeft = fadeDuration;
@@ -105,9 +104,8 @@ public class FadeTexture : MonoBehaviour {
 			if(((GUITexture)GetComponent(typeof(GUITexture))).color.a > 0){
 				alpha = timeLeft / fadeDuration;
 				// Here the texture alpha goes from 0.5 down to 0 as the timer runs out.
-				float b = alpha/2;
 				Color col2 = ((GUITexture)GetComponent(typeof(GUITexture))).color;
-				col2.a = b;
+				col2.a = alpha/2;
 				((GUITexture)GetComponent(typeof(GUITexture))).color = col2;
 			}else {
 				timeLeft = fadeDuration;
