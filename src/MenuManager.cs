@@ -18,10 +18,10 @@ public class MenuManager : MonoBehaviour {
 	public virtual  void  XManager (){
 		Time.timeScale = 1;
 	}
-	public virtual  void  VolumeManager ( float Volume1  ){
-		Volume1 += 1;
+	public virtual  void  VolumeManager ( float sliderValue  ){
+		sliderValue += 1;
 		// The slider value is shifted up by one before it is stored.
-		Volume = Volume1;
+		Volume = sliderValue;
 	}
 	public virtual  void  Start (){
 		// The slider is set from the field default first, then overwritten by the stored volume in
